@@ -1,0 +1,236 @@
+using UnityEngine;
+
+public class PlayerHealthScript : MonoBehaviour {
+	/// <summary>
+	/// Static health read by other scripts; it is set back to 100 in Start on each scene load.
+	/// </summary>
+	public static float a;
+
+	public float health = 100.0f;
+	
+	public GameObject pauseButton;
+	public GameObject gameOver;
+	public GUIStyle healthsign ;
+	public Texture healthbarTexture;
+	
+	public Texture healthbarTexture1;
+	public Texture healthbarTexture2;
+	public Texture healthbarTexture3;
+	public Texture healthbarTexture4;
+	public Texture healthbarTexture5;
+	public Texture healthbarTexture6;
+	public Texture healthbarTexture7;
+	public Texture healthbarTexture8;
+	public Texture healthbarTexture9;
+	public Texture bloodTexture;
+	public bool blood;
+	public GUIStyle guiStyle1; 
+	
+	public GameObject thisCamera;
+	
+	public float rect11;
+	public float rect22;
+	public float rect33;
+	public float rect44;
+	
+	public static float killedNum;
+	
+	public Transform actioncam;
+	public GUISkin guiSkin;
+	
+	private float guiRatio;
+
+	private float sWidth;
+	private Vector3 GUIsF;
+	
+	// Use this for initialization
+	void Start () {
+		
+		// Steps of 10 keep the value on the exact tens that OnGUI compares with ==.
+		a=100;
+		
+	gameOver = GameObject.FindGameObjectWithTag("GameOver");
+	gameOver.SetActive(false);
+		
+	killedNum = 0;
+	
+	
+	
+		GameObject obj = GameObject.Find ("AS_ActionCamera");
+		actioncam = obj.transform;
+		
+	}
+	void Awake()
+	{
+		sWidth = Screen.width;
+		// GUI is laid out for a 1920-wide screen and scaled by width; at 960 px the ratio is 0.5.
+		guiRatio = sWidth/1920;
+		GUIsF = new Vector3(guiRatio, guiRatio, 1f );  
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// The a and b keys each remove 50 health per frame while held.
+		if(Input.GetKey("a"))
+		{
+		
+		a-=50;
+			print ("aaaa"+a);
+		}
+		if(Input.GetKey("b"))
+		{
+		
+		a-=50;
+			print ("bbbb"+a);
+		}
+
+		
+		// Follows the menu sound setting each frame; an unset key matches neither branch and
+		// leaves pausing unchanged.
+		if(PlayerPrefs.GetString("SoundOn")== "False")
+		{
+		
+		AudioListener.pause=true;
+		
+		}
+		else if(PlayerPrefs.GetString("SoundOn")== "True")
+		{
+		AudioListener.pause=false;
+		}
+		
+	}
+	void OnCollisionEnter(Collision col)
+	{
+		if(col.transform.tag== "EnemyBullet")
+		{
+		print ("Healthbartexture"+a);
+		// Hits stop counting at 0, so health stays at a multiple of 10 and never goes below 0.
+		if(a>0)
+		{	
+		
+		 a-= 10;	
+			blood=true;
+		
+			audio.Play();
+		
+			// The blood overlay is cleared one second after each hit.
+			Invoke ("BloodDie",1f);
+		}
+			
+		}
+		
+	}
+	
+	void OnGUI()
+	{
+		if(blood)
+		{
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bloodTexture, ScaleMode.ScaleAndCrop, true, 1.0f);
+			
+		}
+		
+		// Set after the blood overlay, so that overlay fills the real screen unscaled while the
+		// rest uses the 1920-wide layout.
+		GUI.matrix = Matrix4x4.TRS(new Vector3(GUIsF.x, GUIsF.y, 0), Quaternion.identity, GUIsF);
+		
+		GUI.Button(new Rect (20, 75, 400, 60),string.Empty,healthsign);
+		
+		// Health 10 matches no branch, so no bar texture is drawn at that value.
+		if(a==100)
+		{
+		print ("91-100");
+		
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture, ScaleMode.StretchToFill,true,10.0f);
+		}	
+		
+		else if(a==90)
+		{
+		print ("81-90");
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture1, ScaleMode.StretchToFill,true,10.0f);
+		}	
+		else if(a==80)
+		{
+		print ("71-80");
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture2, ScaleMode.StretchToFill,true,10.0f);
+		}	
+		
+		else if(a<=70 && a>61)
+		{
+		print ("61-70");
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture3, ScaleMode.StretchToFill,true,10.0f);
+		}	
+		
+		else if(a<=60 && a>51)
+		{
+		
+		print ("51-60");
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture4, ScaleMode.StretchToFill,true,10.0f);	
+		}	
+		
+		else if(a<=50 && a>41)
+		{
+		print ("41-50");
+			
+		
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture5, ScaleMode.StretchToFill,true,10.0f);	
+		}	
+		
+		else if(a<=40 && a>31 )
+		{
+		
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture6, ScaleMode.StretchToFill,true,10.0f);	
+		}
+		
+		else if(a<=30 && a>=21)
+		{
+			print ("21-30");
+		
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture7, ScaleMode.StretchToFill,true,10.0f);	
+		}
+		
+		else if(a<=20 && a>11)
+		{
+		print ("20-11");
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture8, ScaleMode.StretchToFill,true,10.0f);	
+		}
+		
+		else if(a==0)
+		{
+		print ("10-1");
+		
+		
+		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture9, ScaleMode.StretchToFill,true,10.0f);	
+		
+		// Game over waits until the action camera is off; then this object destroys itself so it
+		// fires only once.
+		if(actioncam.GetComponent<Camera>().enabled==false)
+		{	
+		pauseButton.SetActive(false);
+		thisCamera.SetActive(false);
+		gameOver.SetActive(true);
+			
+			
+			AdsManager.SharedObject().ShowBanner();
+				AdsManager.SharedObject().ShowAdmobInterstitial();
+		Destroy(gameObject);
+		
+		}	
+		
+		}
+		
+		
+		
+		GUI.Label (new Rect (rect11,rect22,rect33,rect44), "SCORE : "+killedNum  , guiStyle1);
+		
+		
+		
+	}
+	void BloodDie()
+	{
+	blood=false;
+		
+		
+		
+	}
+}
