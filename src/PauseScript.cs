@@ -137,6 +137,7 @@ public class PauseScript : MonoBehaviour {
 		AdsManager.SharedObject().HideAdmobInterstitial();
 		audio.PlayOneShot(ButtonClick, 2.0f);
 		gamePauseRestartButton.animation.Play("GameOverRestartButtonAnim");
+		Time.timeScale=1;
 		Invoke("InvokeRestart",0.5f);
 		
 	}
@@ -155,6 +156,7 @@ public class PauseScript : MonoBehaviour {
 	{
 		audio.PlayOneShot(ButtonClick, 2.0f);
 		mainMenuButton.animation.Play("GameOverMenuButtonAnim");
+		Time.timeScale=1;
 		Invoke("InvokeMainMenu",0.5f);
 		
 	}
