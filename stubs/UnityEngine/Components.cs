@@ -23,8 +23,9 @@ namespace UnityEngine
 		{
 			GameObject g = new GameObject("One shot audio");
 			g.transform.position = position;
-			g.AddComponent<AudioSource>().clip = clip;
-			g.GetComponent<AudioSource>().Play();
+			AudioSource source = g.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
 		}
 	}
 

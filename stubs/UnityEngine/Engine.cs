@@ -123,8 +123,8 @@ namespace UnityEngine
 		{
 			List<SphereCollider> colliders = new List<SphereCollider>();
 			foreach (GameObject g in scene)
-				if (g.activeInHierarchy && g.GetComponent<SphereCollider>())
-					colliders.Add(g.GetComponent<SphereCollider>());
+				if (g.activeInHierarchy && g.GetComponent<SphereCollider>() is SphereCollider collider)
+					colliders.Add(collider);
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 				{

@@ -21,10 +21,11 @@ namespace UnityEngine
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (Object o in copies.Values)
-				for (System.Type t = o.GetType(); o is Component && t != typeof(Component); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(Engine.Members))
-						if (f.GetValue(o) is Object v && copies.ContainsKey(v))
-							f.SetValue(o, copies[v]);
+				if (o is Component)
+					for (System.Type t = o.GetType(); t != typeof(Component); t = t.BaseType)
+						foreach (FieldInfo f in t.GetFields(Engine.Members))
+							if (f.GetValue(o) is Object v && copies.ContainsKey(v))
+								f.SetValue(o, copies[v]);
 			foreach (Object o in copies.Values)
 				if (o is Component c)
 					Engine.Send(c, "Awake", null);
