@@ -112,7 +112,7 @@ public class Hit_Body : AS_BulletHiter {
 
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet) 
 	{
-		Destroy(GameObject.FindWithTag("Bullet"));
+		Destroy(bullet.gameObject);
 
 		if(gameObject.tag == "Jeep1")
 		{

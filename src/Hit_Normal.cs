@@ -8,7 +8,7 @@ public class Hit_Normal : AS_BulletHiter {
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet) 
 	{
 
-        Destroy(GameObject.FindWithTag("Bullet"));
+        Destroy(bullet.gameObject);
 		AddAudio(hit.point);
 		base.OnHit (hit, bullet);
 	}

@@ -136,7 +136,6 @@ public class PlayerHealthScript : MonoBehaviour {
 		
 		GUI.Button(new Rect (20, 75, 400, 60),string.Empty,healthsign);
 		
-		// Health 10 matches no branch, so no bar texture is drawn at that value.
 		if(a==100)
 		{
 		print ("91-100");
@@ -195,16 +194,16 @@ public class PlayerHealthScript : MonoBehaviour {
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture8, ScaleMode.StretchToFill,true,10.0f);	
 		}
 		
-		else if(a==0)
+		else if(a<=10)
 		{
 		print ("10-1");
 		
 		
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture9, ScaleMode.StretchToFill,true,10.0f);	
 		
-		// Game over waits until the action camera is off; then this object destroys itself so it
+		// At no health, game over waits until the action camera is off; then this object destroys itself so it
 		// fires only once.
-		if(actioncam.GetComponent<Camera>().enabled==false)
+		if(a<=0 && actioncam.GetComponent<Camera>().enabled==false)
 		{	
 		pauseButton.SetActive(false);
 		thisCamera.SetActive(false);
