@@ -63,7 +63,6 @@ public class PartsTests {
 	static int Hit(AS_BulletHiter zone, Status status)
 	{
 		AS_Bullet bullet = Make<AS_Bullet>("Bullet");
-		bullet.gameObject.tag = "Bullet";
 		bullet.Damage = 20;
 		Vector3 point = new Vector3(Engine.scene.Count, 1, 2);
 		zone.OnHit(new RaycastHit { point = point }, bullet);

@@ -48,7 +48,6 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) => Engine.scene.Find(g => g.activeInHierarchy && g.name == name);
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.scene.Find(g => g.activeInHierarchy && g.tag == tag);
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 	}
 
 	public class Transform : Component
