@@ -4,7 +4,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	/// <summary>
 	/// Static health read by other scripts; it is set back to 100 in Start on each scene load.
 	/// </summary>
-	public static float a;
+	public static float currentHealth;
 
 	public float health = 100.0f;
 	
@@ -47,7 +47,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	void Start () {
 		
 		// Steps of 10 keep the value on the exact tens that OnGUI compares with ==.
-		a=100;
+		currentHealth=100;
 		
 	gameOver = GameObject.FindGameObjectWithTag("GameOver");
 	gameOver.SetActive(false);
@@ -75,14 +75,14 @@ public class PlayerHealthScript : MonoBehaviour {
 		if(Input.GetKey("a"))
 		{
 		
-		a-=50;
-			print ("aaaa"+a);
+		currentHealth-=50;
+			print ("aaaa"+currentHealth);
 		}
 		if(Input.GetKey("b"))
 		{
 		
-		a-=50;
-			print ("bbbb"+a);
+		currentHealth-=50;
+			print ("bbbb"+currentHealth);
 		}
 
 		
@@ -104,12 +104,12 @@ public class PlayerHealthScript : MonoBehaviour {
 	{
 		if(col.transform.tag== "EnemyBullet")
 		{
-		print ("Healthbartexture"+a);
+		print ("Healthbartexture"+currentHealth);
 		// Hits stop counting at 0, so health stays at a multiple of 10 and never goes below 0.
-		if(a>0)
+		if(currentHealth>0)
 		{	
 		
-		 a-= 10;	
+		 currentHealth-= 10;	
 			blood=true;
 		
 			audio.Play();
@@ -136,38 +136,38 @@ public class PlayerHealthScript : MonoBehaviour {
 		
 		GUI.Button(new Rect (20, 75, 400, 60),string.Empty,healthsign);
 		
-		if(a==100)
+		if(currentHealth==100)
 		{
 		print ("91-100");
 		
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture, ScaleMode.StretchToFill,true,10.0f);
 		}	
 		
-		else if(a==90)
+		else if(currentHealth==90)
 		{
 		print ("81-90");
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture1, ScaleMode.StretchToFill,true,10.0f);
 		}	
-		else if(a==80)
+		else if(currentHealth==80)
 		{
 		print ("71-80");
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture2, ScaleMode.StretchToFill,true,10.0f);
 		}	
 		
-		else if(a<=70 && a>61)
+		else if(currentHealth<=70 && currentHealth>61)
 		{
 		print ("61-70");
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture3, ScaleMode.StretchToFill,true,10.0f);
 		}	
 		
-		else if(a<=60 && a>51)
+		else if(currentHealth<=60 && currentHealth>51)
 		{
 		
 		print ("51-60");
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture4, ScaleMode.StretchToFill,true,10.0f);	
 		}	
 		
-		else if(a<=50 && a>41)
+		else if(currentHealth<=50 && currentHealth>41)
 		{
 		print ("41-50");
 			
@@ -175,26 +175,26 @@ public class PlayerHealthScript : MonoBehaviour {
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture5, ScaleMode.StretchToFill,true,10.0f);	
 		}	
 		
-		else if(a<=40 && a>31 )
+		else if(currentHealth<=40 && currentHealth>31 )
 		{
 		
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture6, ScaleMode.StretchToFill,true,10.0f);	
 		}
 		
-		else if(a<=30 && a>=21)
+		else if(currentHealth<=30 && currentHealth>=21)
 		{
 			print ("21-30");
 		
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture7, ScaleMode.StretchToFill,true,10.0f);	
 		}
 		
-		else if(a<=20 && a>11)
+		else if(currentHealth<=20 && currentHealth>11)
 		{
 		print ("20-11");
 		GUI.DrawTexture(new Rect (55, 80, 350, 50), healthbarTexture8, ScaleMode.StretchToFill,true,10.0f);	
 		}
 		
-		else if(a<=10)
+		else if(currentHealth<=10)
 		{
 		print ("10-1");
 		
@@ -203,7 +203,7 @@ public class PlayerHealthScript : MonoBehaviour {
 		
 		// At no health, game over waits until the action camera is off; then this object destroys itself so it
 		// fires only once.
-		if(a<=0 && actioncam.GetComponent<Camera>().enabled==false)
+		if(currentHealth<=0 && actioncam.GetComponent<Camera>().enabled==false)
 		{	
 		pauseButton.SetActive(false);
 		thisCamera.SetActive(false);

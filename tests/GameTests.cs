@@ -74,19 +74,19 @@ public class GameTests {
 	public void EnemyBulletHurtsThePlayerAndKeysTakeFifty()
 	{
 		HitJeep("Jeep1");
-		for (int i = 0; i < 1000 && PlayerHealthScript.a == 100; i++)
+		for (int i = 0; i < 1000 && PlayerHealthScript.currentHealth == 100; i++)
 			Program.Run(1);
-		Assert.Equal(90, PlayerHealthScript.a);
+		Assert.Equal(90, PlayerHealthScript.currentHealth);
 		Assert.True(GameObject.Find("Player").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(new[] { "bloodTexture", "healthbarTexture1", "SCORE : 0" }, Engine.draws);
 		Program.Line("wait 1.1");
 		Assert.DoesNotContain("bloodTexture", Engine.draws);
 
 		Program.Line("a");
-		Assert.Equal(40, PlayerHealthScript.a);
+		Assert.Equal(40, PlayerHealthScript.currentHealth);
 		Assert.Contains("healthbarTexture6", Engine.draws);
 		Program.Line("b");
-		Assert.Equal(-10, PlayerHealthScript.a);
+		Assert.Equal(-10, PlayerHealthScript.currentHealth);
 	}
 
 	[Fact]
