@@ -152,8 +152,7 @@ public class Enemy3Script : MonoBehaviour {
 		if(player) { 
 			
 			
-		var playerPos = player.transform.position;
-		var targetRot = Quaternion.LookRotation(playerPos - transform.position);
+		var targetRot = Quaternion.LookRotation(player.transform.position - transform.position);
 			
 			
 		// Slerp by deltaTime times rotationDamping turns gradually; at 60 fps and 10 that closes

@@ -22,8 +22,7 @@ public class PauseScript : MonoBehaviour {
 	void Start () {
 	
 	// Requires an object named AS_ActionCamera with a Camera, or Start throws.
-	GameObject obj = GameObject.Find ("AS_ActionCamera");
-	actioncam = obj.transform;
+	actioncam = GameObject.Find ("AS_ActionCamera").transform;
 	
 	Screen.sleepTimeout=SleepTimeout.NeverSleep;
 	player = GameObject.FindGameObjectWithTag("Player");

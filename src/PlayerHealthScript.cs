@@ -40,7 +40,6 @@ public class PlayerHealthScript : MonoBehaviour {
 	
 	private float guiRatio;
 
-	private float sWidth;
 	private Vector3 GUIsF;
 	
 	// Use this for initialization
@@ -56,15 +55,13 @@ public class PlayerHealthScript : MonoBehaviour {
 	
 	
 	
-		GameObject obj = GameObject.Find ("AS_ActionCamera");
-		actioncam = obj.transform;
+		actioncam = GameObject.Find ("AS_ActionCamera").transform;
 		
 	}
 	void Awake()
 	{
-		sWidth = Screen.width;
 		// GUI is laid out for a 1920-wide screen and scaled by width; at 960 px the ratio is 0.5.
-		guiRatio = sWidth/1920;
+		guiRatio = Screen.width/1920f;
 		GUIsF = new Vector3(guiRatio, guiRatio, 1f );  
 	}
 	
