@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8 to 13, 16 and 17, in the example's game scene.
+// Play in the example's game scene.
 public class GameTests {
 	readonly AS_ActionCamera actionCamera;
 	readonly AdsManager ads = AdsManager.SharedObject();

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 7, in the example's menu scene on typed lines.
+// Play in the example's menu scene on typed lines.
 public class MenuTests {
 	public MenuTests()
 	{

@@ -4,7 +4,7 @@ using Xunit;
 // The engine is one per process, so the tests take turns.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs on a few objects of their own, in an empty scene.
+// Single parts on a few objects of their own, in an empty scene.
 public class PartsTests {
 	public PartsTests()
 	{
